@@ -24,5 +24,10 @@ namespace MusicPlayer
             // Builds the controls declared in the XAML; named elements are null before this call.
             InitializeComponent();
         }
+
+        private void SettingsButton_Click(object sender, RoutedEventArgs e)
+        {
+            new SettingsWindow { Owner = this }.ShowDialog();
+        }
     }
 }

@@ -13,5 +13,15 @@ namespace MusicPlayer
             // Loads the XAML layout; touch named controls only after this returns.
             InitializeComponent();
         }
+
+        private void LoopCheckBox_Changed(object sender, RoutedEventArgs e)
+        {
+            MainWindow.loopThisAudio = ((CheckBox)sender).IsChecked == true;
+        }
+
+        private void ShuffleCheckBox_Changed(object sender, RoutedEventArgs e)
+        {
+            MainWindow.ShufflePlaylist = ((CheckBox)sender).IsChecked == true;
+        }
     }
 }
