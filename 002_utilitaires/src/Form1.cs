@@ -306,6 +306,7 @@ namespace utilitaires
             if (Conversions.ToDouble(thm[0]) == 2d)
             {
                 BackColor = Color.FromArgb(64, 64, 64);
+                ForeColor = Color.White;
                 Button1.BackColor = Color.FromArgb(64, 64, 64);
                 Button1.ForeColor = Color.White;
                 Button2.BackColor = Color.FromArgb(64, 64, 64);
