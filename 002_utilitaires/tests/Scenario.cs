@@ -1,9 +1,11 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.IO.Compression;
 using System.Threading;
 using System.Windows.Forms;
 using utilitaires;
@@ -41,6 +43,35 @@ namespace utilitaires.Tests
                 Directory.Delete(dossier, true);
         }
 
+        // A zip of the given entries, name then text, as the player's backups and configurations are.
+        public static byte[] Zip(params string[] nomsEtTextes)
+        {
+            var octets = new MemoryStream();
+            using (var zip = new ZipArchive(octets, ZipArchiveMode.Create))
+                for (int i = 0; i < nomsEtTextes.Length; i += 2)
+                    using (var entree = new StreamWriter(zip.CreateEntry(nomsEtTextes[i]).Open()))
+                        entree.Write(nomsEtTextes[i + 1]);
+            return octets.ToArray();
+        }
+
+        // A named pipe in place of a zip: the extraction that opens it waits until Remplir writes the zip.
+        public static string Tube(string chemin)
+        {
+            Process.Start("mkfifo", "\"" + chemin + "\"").WaitForExit();
+            return chemin;
+        }
+
+        // Another process writes, as Mono refuses a second opening of the pipe by the same process.
+        public static void Remplir(string tube, byte[] zip)
+        {
+            var fichier = Path.GetTempFileName();
+            File.WriteAllBytes(fichier, zip);
+            Process.Start("cp", "\"" + fichier + "\" \"" + tube + "\"");
+        }
+
+        public static string[] Contenu(string dossier) =>
+            Directory.GetFileSystemEntries(dossier).Select(Path.GetFileName).OrderBy(n => n).ToArray();
+
         private readonly List<Tuple<Func<bool>, Action>> etapes = new List<Tuple<Func<bool>, Action>>();
         private int suivante;
         public readonly List<string> Messages = new List<string>();
@@ -69,23 +100,28 @@ namespace utilitaires.Tests
                 () => action(forme));
         }
 
-        // Waits for the file dialog of the utilitaire, types the file's name in it and opens it (null: cancels).
-        public Scenario Fichier(FileDialog dialogue, string chemin)
+        public Scenario Fermee<T>() where T : Form =>
+            Quand(() => !Application.OpenForms.OfType<T>().Any(f => f.Visible), () => { });
+
+        // Waits for Form1's file dialog, types the file's name in it and opens it; with no name, cancels it.
+        public Scenario Fichier(string chemin)
         {
-            Form forme = null;
-            return Quand(() => (forme = DialogueDe(dialogue)) != null && forme.Visible, () =>
+            FileDialog dialogue = null;
+            return Quand(() => Champ<Form>(dialogue = MyProject.Forms.Form1.OpenFileDialog1, "form").Visible, () =>
             {
-                if (chemin == null)
-                {
-                    Champ<Button>(dialogue, "cancelButton").PerformClick();
-                    return;
-                }
-                Champ<ComboBox>(dialogue, "fileNameComboBox").Text = chemin;
-                Champ<Button>(dialogue, "openSaveButton").PerformClick();
+                if (chemin != null)
+                    Champ<ComboBox>(dialogue, "fileNameComboBox").Text = chemin;
+                Champ<Button>(dialogue, chemin != null ? "openSaveButton" : "cancelButton").PerformClick();
             });
         }
 
-        public static Form DialogueDe(CommonDialog dialogue) => Champ<Form>(dialogue, "form");
+        // Waits for Form1's folder dialog and answers it with the folder it offers (OK), or cancels it.
+        public Scenario Dossier(bool ok)
+        {
+            FolderBrowserDialog dialogue = null;
+            return Quand(() => Champ<Form>(dialogue = MyProject.Forms.Form1.FolderBrowserDialog1, "form").Visible,
+                () => Champ<Button>(dialogue, ok ? "okButton" : "cancelButton").PerformClick());
+        }
 
         private static T Champ<T>(object objet, string nom)
         {
@@ -103,6 +139,22 @@ namespace utilitaires.Tests
 
         private static string TexteDe(Form boite) => Champ<string>(boite, "msgbox_text");
 
+        // Mono posts to the first thread that ran a form, so every run is played on that one thread.
+        private static readonly BlockingCollection<Action> AJouer = FilDesFenetres();
+
+        private static BlockingCollection<Action> FilDesFenetres()
+        {
+            var aJouer = new BlockingCollection<Action>();
+            var fil = new Thread(() =>
+            {
+                foreach (var jeu in aJouer.GetConsumingEnumerable())
+                    jeu();
+            }) { IsBackground = true };
+            fil.SetApartmentState(ApartmentState.STA);
+            fil.Start();
+            return aJouer;
+        }
+
         // Runs Main with the steps, then closes the main window; fails when a step is not reached in time.
         public void Jouer(int secondes = 30)
         {
@@ -111,7 +163,8 @@ namespace utilitaires.Tests
             Puis(() => MyProject.Forms.Form1.Close());
             var debut = DateTime.Now;
             bool fini = false;
-            var fil = new Thread(() =>
+            var fait = new ManualResetEventSlim();
+            AJouer.Add(() =>
             {
                 var minuterie = new System.Windows.Forms.Timer { Interval = 50 };
                 minuterie.Tick += (s, e) =>
@@ -139,10 +192,9 @@ namespace utilitaires.Tests
                 foreach (var champ in typeof(MyProject.MyForms).GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
                     (champ.GetValue(MyProject.Forms) as Form)?.Dispose();
                 fini = suivante == etapes.Count;
+                fait.Set();
             });
-            fil.SetApartmentState(ApartmentState.STA);
-            fil.Start();
-            fil.Join(TimeSpan.FromSeconds(secondes + 10));
+            fait.Wait(TimeSpan.FromSeconds(secondes + 10));
             for (int i = 0; i < module.Length; i++)
                 module[i].SetValue(null, avant[i]);
             Assert.True(fini, "étape " + suivante + " de " + etapes.Count + " non atteinte ; messages : " + string.Join(" | ", Messages));
