@@ -5,6 +5,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text;
 using System.IO.Compression;
 using System.Threading;
 using System.Windows.Forms;
@@ -43,14 +44,17 @@ namespace utilitaires.Tests
                 Directory.Delete(dossier, true);
         }
 
-        // A zip of the given entries, name then text, as the player's backups and configurations are.
-        public static byte[] Zip(params string[] nomsEtTextes)
+        // A zip of the given entries, name then text or bytes, as the player's backups and configurations are.
+        public static byte[] Zip(params object[] nomsEtContenus)
         {
             var octets = new MemoryStream();
             using (var zip = new ZipArchive(octets, ZipArchiveMode.Create))
-                for (int i = 0; i < nomsEtTextes.Length; i += 2)
-                    using (var entree = new StreamWriter(zip.CreateEntry(nomsEtTextes[i]).Open()))
-                        entree.Write(nomsEtTextes[i + 1]);
+                for (int i = 0; i < nomsEtContenus.Length; i += 2)
+                    using (var entree = zip.CreateEntry((string)nomsEtContenus[i]).Open())
+                    {
+                        var contenu = nomsEtContenus[i + 1] as byte[] ?? Encoding.UTF8.GetBytes((string)nomsEtContenus[i + 1]);
+                        entree.Write(contenu, 0, contenu.Length);
+                    }
             return octets.ToArray();
         }
 
