@@ -17,18 +17,17 @@ namespace utilitaires.Tests
             using (var avec = new Utilitaire(avecLecteur: true))
             {
                 avec.Demarrer();
-                avec.Fenetre("Utilitaire v1.2");
-                avec.Touches("Tab Tab Tab Tab space");
+                avec.Cliquer("continuer sur lecteur m.*dia");
                 Assert.True(avec.Termine());
                 Assert.Equal("rememarage.exe\n", File.ReadAllText(avec.Lance));
             }
             using (var sans = new Utilitaire(avecLecteur: false))
             {
                 sans.Demarrer();
-                sans.Fenetre("Utilitaire v1.2");
-                sans.Touches("Tab Tab Tab Tab space");
-                Assert.False(sans.Termine(2));
-                Assert.True(sans.RepondreJusquaLaFin());
+                sans.Cliquer("continuer sur lecteur m.*dia");
+                Assert.False(sans.Termine(1));
+                sans.Cliquer("OK");
+                Assert.True(sans.Termine());
                 Assert.False(File.Exists(sans.Lance));
             }
         }
@@ -40,8 +39,7 @@ namespace utilitaires.Tests
             using (var utilitaire = new Utilitaire(avecLecteur: true))
             {
                 utilitaire.Demarrer();
-                utilitaire.Fenetre("Utilitaire v1.2");
-                utilitaire.Touches("Tab Tab Tab Tab Tab space");
+                utilitaire.Cliquer("Quitter l'utilitaires");
                 Assert.True(utilitaire.Termine());
                 Assert.False(File.Exists(utilitaire.Lance));
             }
@@ -58,11 +56,12 @@ namespace utilitaires.Tests
             {
                 utilitaire.Demarrer();
                 utilitaire.Fermer(utilitaire.Fenetre("Restauration en cours"));
-                utilitaire.Touches("Return");
+                utilitaire.Cliquer("OK");
                 Assert.False(utilitaire.Termine(1));
                 utilitaire.Fenetre("Restauration en cours");
                 Scenario.Remplir(backup, Scenario.Zip("théme.txt", "2"));
-                Assert.True(utilitaire.RepondreJusquaLaFin());
+                utilitaire.Cliquer("OK");
+                Assert.True(utilitaire.Termine());
                 Assert.Equal("rememarage.exe\n", File.ReadAllText(utilitaire.Lance));
             }
             Assert.Equal(new[] { "théme.txt" }, Scenario.Contenu(Scenario.Lecteur));
@@ -83,12 +82,13 @@ namespace utilitaires.Tests
             {
                 utilitaire.Demarrer();
                 utilitaire.Fermer(utilitaire.Fenetre("Restauration de la version pr.*dente"));
-                utilitaire.Touches("Return");
+                utilitaire.Cliquer("OK");
                 Assert.False(utilitaire.Termine(1));
                 utilitaire.Fenetre("Restauration de la version pr.*dente");
                 var lecteur = File.ReadAllBytes(Path.Combine(System.AppContext.BaseDirectory, "rememarage.exe"));
                 Scenario.Remplir(zip, Scenario.Zip("lecteur média.exe", "précédente", "rememarage.exe", lecteur));
-                Assert.True(utilitaire.RepondreJusquaLaFin());
+                utilitaire.Cliquer("OK");
+                Assert.True(utilitaire.Termine());
             }
             Assert.Equal("précédente", File.ReadAllText(Path.Combine(installation, "lecteur média.exe")));
             Assert.Equal("rememarage.exe\n", File.ReadAllText(Path.Combine(installation, "lancé.txt")));

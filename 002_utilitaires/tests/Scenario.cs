@@ -195,6 +195,8 @@ namespace utilitaires.Tests
                 // A new process would start with no form: the dialogs that were kept hidden go too.
                 foreach (var champ in typeof(MyProject.MyForms).GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
                     (champ.GetValue(MyProject.Forms) as Form)?.Dispose();
+                // Sends the X server what closing the windows asked, which the next loop would have sent.
+                Application.DoEvents();
                 fini = suivante == etapes.Count;
                 fait.Set();
             });

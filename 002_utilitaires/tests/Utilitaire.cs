@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Threading;
 
 namespace utilitaires.Tests
 {
@@ -42,42 +41,25 @@ namespace utilitaires.Tests
             return sortie.Trim();
         }
 
-        // Waits for the window whose whole title fits that pattern (xdotool matches no accented letter in
-        // it), and gives its X id.
+        // Waits for the window whose whole title fits that pattern (Mono titles a button's window with its
+        // text; xdotool matches no accented letter in it), and gives its X id.
         public string Fenetre(string titre)
         {
             var fenetre = Xdotool("search --sync --onlyvisible --name \"^" + titre + "$\"").Split('\n')[0];
             return fenetre != "" ? fenetre : throw new TimeoutException("Aucune fenêtre " + titre);
         }
 
-        // Presses keys in the window in the middle of the screen, where the utilitaire's windows open.
-        public void Touches(string touches)
-        {
-            var ecran = Xdotool("getdisplaygeometry").Split(' ').Select(int.Parse).ToArray();
-            Xdotool("mousemove " + ecran[0] / 2 + " " + ecran[1] / 2 + " key --delay 100 " + touches);
-        }
+        // Clicks the button whose whole text fits that pattern, once it is shown.
+        public void Cliquer(string bouton) => Xdotool("mousemove --window " + Fenetre(bouton) + " 10 10 click 1");
 
         // Asks the window to close, as the close button that a window manager draws does.
         public void Fermer(string fenetre)
         {
             var script = Path.Combine(AppContext.BaseDirectory, "../../../fermer.py");
             Process.Start("python3", "\"" + script + "\" " + fenetre).WaitForExit();
-            Thread.Sleep(1000);
         }
 
         public bool Termine(int secondes = 20) => processus.WaitForExit(secondes * 1000);
-
-        // Answers OK to each message box until the utilitaire ends.
-        public bool RepondreJusquaLaFin()
-        {
-            for (int i = 0; i < 20; i++)
-            {
-                Touches("Return");
-                if (Termine(1))
-                    return true;
-            }
-            return false;
-        }
 
         public void Dispose()
         {
