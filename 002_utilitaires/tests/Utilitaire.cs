@@ -52,6 +52,9 @@ namespace utilitaires.Tests
         // Clicks the button whose whole text fits that pattern, once it is shown.
         public void Cliquer(string bouton) => Xdotool("mousemove --window " + Fenetre(bouton) + " 10 10 click 1");
 
+        // Presses keys in that window, given the focus first, as no window manager does it here.
+        public void Touches(string fenetre, string touches) => Xdotool("windowfocus " + fenetre + " key " + touches);
+
         // Asks the window to close, as the close button that a window manager draws does.
         public void Fermer(string fenetre)
         {
@@ -65,6 +68,7 @@ namespace utilitaires.Tests
         {
             if (processus != null && !processus.HasExited)
                 processus.Kill();
+            Directory.Delete(Dossier, true);
         }
     }
 }
