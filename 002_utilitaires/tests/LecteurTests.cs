@@ -1,5 +1,4 @@
 using System.IO;
-using System.Threading;
 using Xunit;
 
 namespace utilitaires.Tests

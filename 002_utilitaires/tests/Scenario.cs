@@ -9,7 +9,6 @@ using System.Text;
 using System.IO.Compression;
 using System.Threading;
 using System.Windows.Forms;
-using utilitaires;
 using utilitaires.My;
 using Xunit;
 
@@ -78,7 +77,7 @@ namespace utilitaires.Tests
 
         private readonly List<Tuple<Func<bool>, Action>> etapes = new List<Tuple<Func<bool>, Action>>();
         private int suivante;
-        public readonly List<string> Messages = new List<string>();
+        private readonly List<string> Messages = new List<string>();
 
         public Scenario Quand(Func<bool> pret, Action action)
         {
