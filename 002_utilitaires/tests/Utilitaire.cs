@@ -42,10 +42,14 @@ namespace utilitaires.Tests
         }
 
         // Waits for the window whose whole title fits that pattern (Mono titles a button's window with its
-        // text; xdotool matches no accented letter in it), and gives its X id.
+        // text; xdotool matches no accented letter in it), and gives its X id. A search ends with nothing when
+        // a window goes away while it looks, so it looks again until the time is up.
         public string Fenetre(string titre)
         {
-            var fenetre = Xdotool("search --sync --onlyvisible --name \"^" + titre + "$\"").Split('\n')[0];
+            var fin = DateTime.Now.AddSeconds(20);
+            var fenetre = "";
+            while (fenetre == "" && DateTime.Now < fin)
+                fenetre = Xdotool("search --sync --onlyvisible --name \"^" + titre + "$\"").Split('\n')[0];
             return fenetre != "" ? fenetre : throw new TimeoutException("Aucune fenêtre " + titre);
         }
 
