@@ -129,6 +129,12 @@ namespace utilitaires
         {
             MyProject.Forms.Form2.Fermer = 0;
             MyProject.Forms.Form2.Close();
+            if (e.Error != null)
+            {
+                MsgBox("Impossible d'importer la configuration", MsgBoxStyle.Exclamation);
+                return;
+            }
+
             MsgBox("Importation terminez", MsgBoxStyle.Information);
             MsgBoxResult Réponse = MsgBox("Voulez-vous démarrer lecteur média ?", MsgBoxStyle.YesNo);
             if (Réponse == MsgBoxResult.Yes)
@@ -223,6 +229,12 @@ namespace utilitaires
         {
             MyProject.Forms.Form3.Fermer = 0;
             MyProject.Forms.Form3.Close();
+            if (e.Error != null)
+            {
+                MsgBox("Impossible de télécharger le setup", MsgBoxStyle.Exclamation);
+                return;
+            }
+
             MsgBox("Téléchargement du setup terminer", MsgBoxStyle.Information);
             MsgBoxResult Réponse = MsgBox("Voulez-vous lancer le setup ?", MsgBoxStyle.YesNo);
             if (Réponse == MsgBoxResult.Yes)

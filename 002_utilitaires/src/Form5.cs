@@ -85,7 +85,7 @@ namespace utilitaires
 
                     // Set before the worker starts so closing is refused for the whole extraction.
                     dl = 1;
-                    BackgroundWorker1.RunWorkerAsync();
+                    BackgroundWorker1.RunWorkerAsync(ComboBox1.SelectedItem);
                 }
                 else
                 {
@@ -96,7 +96,7 @@ namespace utilitaires
         private void BackgroundWorker1_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
             // The name is appended with no separator, so Module1.mesbackup must end with one.
-            ZipFile.ExtractToDirectory(Conversions.ToString(Operators.ConcatenateObject(Module1.mesbackup, ComboBox1.SelectedItem)), Module1.repertoire);
+            ZipFile.ExtractToDirectory(Conversions.ToString(Operators.ConcatenateObject(Module1.mesbackup, e.Argument)), Module1.repertoire);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.NoOptimization)]
@@ -104,6 +104,12 @@ namespace utilitaires
         {
             // Cleared first so the form can close after the messages.
             dl = 0;
+            if (e.Error != null)
+            {
+                Interaction.MsgBox("Impossible de restaurer la backup", MsgBoxStyle.Exclamation);
+                return;
+            }
+
             Interaction.MsgBox("Restauration terminer", MsgBoxStyle.Information);
             var Reponse = Interaction.MsgBox("Voulez-vous lancer lecteur média ?", MsgBoxStyle.YesNo);
             if (Reponse == MsgBoxResult.Yes)

@@ -14,7 +14,7 @@ namespace utilitaires.Tests
         private static readonly string Serveur = Path.Combine(AppContext.BaseDirectory, "../../../../stubs/serveur-mises-a-jour.sh");
 
         [Fact]
-        public void Reinstaller_telecharge_l_installateur_puis_le_lance_et_termine()
+        public void Reinstaller_telecharge_l_installateur_puis_le_lance_et_termine_ou_dit_l_echec()
         {
             Scenario.NouvellesDonnees();
             var bureau = Path.Combine(Scenario.Donnees, "Desktop");
@@ -41,6 +41,19 @@ namespace utilitaires.Tests
                 var servi = Path.Combine(Path.GetDirectoryName(Serveur), "updates.example/setup/installateur.exe");
                 Assert.Equal(File.ReadAllBytes(servi), File.ReadAllBytes(installateur));
                 Assert.Equal("installateur lecteur média.exe\n", File.ReadAllText(Path.Combine(bureau, "lancé.txt")));
+
+                // With the installer gone from the server, the failed download is told and no setup is offered.
+                File.Delete(servi);
+                new Scenario()
+                    .Fenetre<Form1>(f =>
+                    {
+                        f.FolderBrowserDialog1.SelectedPath = bureau;
+                        f.Button4.PerformClick();
+                    })
+                    .Dossier(ok: true)
+                    .Message("Impossible de télécharger le setup", "OK")
+                    .Fermee<Form3>()
+                    .Jouer();
             }
             finally
             {

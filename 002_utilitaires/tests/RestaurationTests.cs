@@ -45,12 +45,26 @@ namespace utilitaires.Tests
         }
 
         [Fact]
-        public void Restaurer_sans_backup_le_dit_sans_ouvrir_Form5()
+        public void Restaurer_sans_backup_ou_une_backup_illisible_le_dit()
         {
             Scenario.NouvellesDonnees();
             new Scenario()
                 .Fenetre<Form1>(f => f.Button6.PerformClick())
                 .Message("Aucune backup trouver", "OK")
+                .Fermee<Form5>()
+                .Jouer();
+            File.WriteAllText(Path.Combine(Scenario.Backups, "mes backup/mardi.zip"), "pas un zip");
+            new Scenario()
+                .Fenetre<Form1>(f => f.Button6.PerformClick())
+                .Fenetre<Form5>(f =>
+                {
+                    f.ComboBox1.SelectedIndex = 0;
+                    f.Button1.PerformClick();
+                })
+                .Message("Cette opération va remettre la configuration de la backup", "OK")
+                .Message("Voulez-vous vraiment remettre la configuration ?", "Yes")
+                .Message("Impossible de restaurer la backup", "OK")
+                .Fenetre<Form5>(f => f.Close())
                 .Fermee<Form5>()
                 .Jouer();
         }
@@ -78,17 +92,27 @@ namespace utilitaires.Tests
         }
 
         [Fact]
-        public void Importer_sans_fichier_choisi_le_dit_et_garde_la_configuration()
+        public void Importer_sans_fichier_choisi_ou_un_fichier_illisible_le_dit()
         {
             AncienneConfiguration();
+            var fichier = Path.Combine(Scenario.Donnees, "mercredi.CLM");
+            File.WriteAllText(fichier, "pas un zip");
+            string[] sansFichier = null;
             new Scenario()
                 .Fenetre<Form1>(f => f.Button1.PerformClick())
                 .Message("Cette opération va remettre la configuration sauvegarder", "OK")
                 .Message("Voulez-vous vraiment remettre la configuration ?", "Yes")
                 .Fichier(null)
                 .Message("Merci de sélectionné un fichier", "OK")
+                .Puis(() => sansFichier = Scenario.Contenu(Scenario.Lecteur))
+                .Fenetre<Form1>(f => f.Button1.PerformClick())
+                .Message("Cette opération va remettre la configuration sauvegarder", "OK")
+                .Message("Voulez-vous vraiment remettre la configuration ?", "Yes")
+                .Fichier(fichier)
+                .Message("Impossible d'importer la configuration", "OK")
+                .Fermee<Form2>()
                 .Jouer();
-            Assert.Equal(new[] { "ancien.txt", "paramètres", "Théme", "théme.txt" }, Scenario.Contenu(Scenario.Lecteur));
+            Assert.Equal(new[] { "ancien.txt", "paramètres", "Théme", "théme.txt" }, sansFichier);
         }
 
         [Fact]
