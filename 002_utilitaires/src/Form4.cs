@@ -63,12 +63,18 @@ namespace utilitaires
         {
             // Cleared before the message so the window may close from here on.
             dl = 0;
-            Interaction.MsgBox("Restauration terminer", MsgBoxStyle.Information);
-            // Overwrites the file with two lines of 0.
+            if (e.Error != null)
+                Interaction.MsgBox("Impossible de restaurer la backup", MsgBoxStyle.Exclamation);
+            else
+                Interaction.MsgBox("Restauration terminer", MsgBoxStyle.Information);
+            // Overwrites the file with two lines of 0, so that a failed restore is not tried again at the
+            // next start; its backup stays in Module1.mesbackup.
             StreamWriter sw0 = new StreamWriter(Module1.utilitairestemp);
             sw0.WriteLine(0.ToString());
             sw0.WriteLine(0.ToString());
             sw0.Close();
+            if (e.Error != null)
+                return;
             try
             {
                 // The player is looked for beside this executable; if it cannot be started, the

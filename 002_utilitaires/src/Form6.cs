@@ -30,6 +30,12 @@ namespace utilitaires {
         private void BackgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) {
             var tabmisajour = System.IO.File.ReadAllLines(misajours + "appli.txt");
             dl = 0;
+            // On failure the archive and utilitaire.txt are kept, so that the next start tries again.
+            if (e.Error is not null) {
+                Interaction.MsgBox("Impossible de restaurer la version précédente", MsgBoxStyle.Exclamation);
+                return;
+            }
+
             if (System.IO.File.Exists(dosentère + @"\version présédante.zip"))
                 System.IO.File.Delete(dosentère + @"\version présédante.zip");
             else

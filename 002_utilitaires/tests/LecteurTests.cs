@@ -65,6 +65,21 @@ namespace utilitaires.Tests
             }
             Assert.Equal(new[] { "théme.txt" }, Scenario.Contenu(Scenario.Lecteur));
             Assert.Equal("0\n0\n", File.ReadAllText(UtilitaireTxt));
+
+            // A backup that is not a zip: the failure is told, the restore is not tried again, the utilitaire stays.
+            Scenario.NouvellesDonnees();
+            File.WriteAllText(backup + ".illisible", "pas un zip");
+            File.WriteAllText(UtilitaireTxt, "1\n" + backup + ".illisible\n");
+            using (var utilitaire = new Utilitaire(avecLecteur: true))
+            {
+                utilitaire.Demarrer();
+                utilitaire.Cliquer("OK");
+                Assert.False(utilitaire.Termine(1));
+                utilitaire.Fermer(utilitaire.Fenetre("Restauration en cours"));
+                utilitaire.Fenetre("Utilitaire v1.2");
+                Assert.False(File.Exists(utilitaire.Lance));
+            }
+            Assert.Equal("0\n0\n", File.ReadAllText(UtilitaireTxt));
         }
 
         [Fact]
@@ -93,6 +108,21 @@ namespace utilitaires.Tests
             Assert.Equal("rememarage.exe\n", File.ReadAllText(Path.Combine(installation, "lancé.txt")));
             Assert.Empty(Directory.GetFiles(versions));
             Assert.Equal("0\n0\n", File.ReadAllText(UtilitaireTxt));
+
+            // An entry that collides with a file left in a subfolder: the failure is told, the archive kept.
+            File.WriteAllText(Path.Combine(Directory.CreateDirectory(Path.Combine(installation, "lib")).FullName, "module.dll"), "");
+            File.WriteAllBytes(zip, Scenario.Zip("lib/module.dll", "précédente"));
+            File.WriteAllText(UtilitaireTxt, "2\n0\n");
+            using (var utilitaire = new Utilitaire(avecLecteur: false))
+            {
+                utilitaire.Demarrer();
+                utilitaire.Cliquer("OK");
+                Assert.False(utilitaire.Termine(1));
+                utilitaire.Fermer(utilitaire.Fenetre("Restauration de la version pr.*dente"));
+                utilitaire.Fenetre("Utilitaire v1.2");
+            }
+            Assert.True(File.Exists(zip));
+            Assert.Equal("2\n0\n", File.ReadAllText(UtilitaireTxt));
         }
     }
 }
