@@ -36,7 +36,6 @@ namespace utilitaires
             catch (Exception ex)
             {
                 Microsoft.VisualBasic.CompilerServices.ProjectData.SetProjectError(ex);
-                var err = ex;
                 Microsoft.VisualBasic.Interaction.MsgBox("Impossible de trouver le lecteur", MsgBoxStyle.Exclamation);
                 Microsoft.VisualBasic.CompilerServices.ProjectData.EndApp();
                 Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
@@ -52,14 +51,12 @@ namespace utilitaires
                 string[] répetoire = Directory.GetFiles(Module1.repertoire);
                 foreach (string file in répetoire)
                 {
-                    var info = new FileInfo(file);
                     File.Delete(file);
                 }
 
                 string[] répetoire2 = Directory.GetDirectories(Module1.repertoire);
                 foreach (string folder in répetoire2)
                 {
-                    var dossier = new FileInfo(folder);
                     Directory.Delete(folder, true);
                 }
 
@@ -75,7 +72,6 @@ namespace utilitaires
                     catch (Exception ex)
                     {
                         Microsoft.VisualBasic.CompilerServices.ProjectData.SetProjectError(ex);
-                        var err = ex;
                         Microsoft.VisualBasic.Interaction.MsgBox("Impossible de trouver le lecteur", MsgBoxStyle.Exclamation);
                         Microsoft.VisualBasic.CompilerServices.ProjectData.EndApp();
                         Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
@@ -99,14 +95,12 @@ namespace utilitaires
                     string[] répetoire = Directory.GetFiles(Module1.repertoire);
                     foreach (string file in répetoire)
                     {
-                        var info = new FileInfo(file);
                         File.Delete(file);
                     }
 
                     string[] répetoire3 = Directory.GetDirectories(Module1.repertoire);
                     foreach (string folder in répetoire3)
                     {
-                        var dossier = new FileInfo(folder);
                         Directory.Delete(folder, true);
                     }
 
@@ -147,7 +141,6 @@ namespace utilitaires
                 catch (Exception ex)
                 {
                     Microsoft.VisualBasic.CompilerServices.ProjectData.SetProjectError(ex);
-                    var err = ex;
                     Microsoft.VisualBasic.Interaction.MsgBox("Impossible de trouver le lecteur", MsgBoxStyle.Exclamation);
                     Microsoft.VisualBasic.CompilerServices.ProjectData.EndApp();
                     Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
@@ -184,7 +177,6 @@ namespace utilitaires
             catch (Exception ex)
             {
                 Microsoft.VisualBasic.CompilerServices.ProjectData.SetProjectError(ex);
-                var erreur = ex;
                 MsgBox("Vous devez être connecter à internet", MsgBoxStyle.Exclamation);
                 Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
             }
@@ -292,7 +284,6 @@ namespace utilitaires
             catch (Exception ex)
             {
                 Microsoft.VisualBasic.CompilerServices.ProjectData.SetProjectError(ex);
-                var err = ex;
                 Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
             }
 
@@ -303,7 +294,6 @@ namespace utilitaires
             catch (Exception ex)
             {
                 Microsoft.VisualBasic.CompilerServices.ProjectData.SetProjectError(ex);
-                var err = ex;
                 Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
             }
 

@@ -37,7 +37,6 @@ namespace utilitaires
             for (int i = 0, loopTo = Dossier.Length - 1; i <= loopTo; i++)
             {
                 string File = Dossier[i];
-                var f1 = new FileInfo(File);
                 System.IO.File.Delete(File);
             }
 
@@ -45,7 +44,6 @@ namespace utilitaires
             for (int i = 0, loopTo1 = Dossier2.Length - 1; i <= loopTo1; i++)
             {
                 string Folder = Dossier2[i];
-                var f1 = new FileInfo(Folder);
                 Directory.Delete(Folder, true);
             }
 

@@ -83,7 +83,6 @@ namespace utilitaires {
             string[] file = System.IO.Directory.GetFiles(tabmisajour[0]);
             foreach ( string fl in file )
             {
-                var fileImage = new System.IO.FileInfo(fl);
                 System.IO.File.Delete(fl);
             }
 
