@@ -91,7 +91,7 @@ namespace utilitaires
 
         private void Form4_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            if (Conversions.ToBoolean(Operators.ConditionalCompareObjectEqual(dl, 1, false)))
+            if (Operators.ConditionalCompareObjectEqual(dl, 1, false))
             {
                 e.Cancel = true;
                 Interaction.MsgBox("Restauration en cours, merci de patienter", MsgBoxStyle.Exclamation);
