@@ -56,7 +56,6 @@ namespace utilitaires
             ZipFile.ExtractToDirectory(Module1.selectecback, Module1.repertoire);
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.NoOptimization)]
         private void BackgroundWorker1_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
             // Cleared before the message so the window may close from here on.

@@ -97,7 +97,6 @@ namespace utilitaires
             ZipFile.ExtractToDirectory(Conversions.ToString(Operators.ConcatenateObject(Module1.mesbackup, e.Argument)), Module1.repertoire);
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining | System.Runtime.CompilerServices.MethodImplOptions.NoOptimization)]
         private void BackgroundWorker1_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
             // Cleared first so the form can close after the messages.

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Diagnostics;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
@@ -26,7 +25,6 @@ namespace utilitaires {
             System.IO.Compression.ZipFile.ExtractToDirectory(dosentère + @"\version présédante.zip", tabmisajour[0]);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.NoOptimization)]
         private void BackgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) {
             var tabmisajour = System.IO.File.ReadAllLines(misajours + "appli.txt");
             dl = 0;
