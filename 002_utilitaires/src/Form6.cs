@@ -42,10 +42,10 @@ namespace utilitaires {
 
             Interaction.MsgBox("Restauration terminer", MsgBoxStyle.Information);
             // Resets the settings file to two lines of 0, overwriting what it held.
-            var moteurclien = new System.IO.StreamWriter(utilitairestemp);
-            moteurclien.WriteLine(0);
-            moteurclien.WriteLine(0);
-            moteurclien.Close();
+            var sw0 = new System.IO.StreamWriter(utilitairestemp);
+            sw0.WriteLine(0);
+            sw0.WriteLine(0);
+            sw0.Close();
             try {
                 Process.Start(tabmisajour[0] + @"\rememarage.exe");
                 // EndApp ends the process here, so the catch and the final EndApp run only when
