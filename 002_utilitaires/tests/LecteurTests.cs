@@ -3,7 +3,7 @@ using Xunit;
 
 namespace utilitaires.Tests
 {
-    // Jobs 3, 4, 9 and 10: the utilitaire hands over to the player, or ends.
+    // The utilitaire hands over to the player, or ends: pending restores at start, continuer and quitter.
     [Collection("interface")]
     public class LecteurTests
     {

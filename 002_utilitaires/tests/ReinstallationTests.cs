@@ -7,7 +7,7 @@ using Xunit;
 
 namespace utilitaires.Tests
 {
-    // Job 8: the installer is downloaded from the update server's stand-in, then started.
+    // Réinstaller: the installer is downloaded from the update server's stand-in, then started.
     [Collection("interface")]
     public class ReinstallationTests
     {

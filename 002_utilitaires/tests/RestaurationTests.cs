@@ -5,7 +5,7 @@ using Xunit;
 
 namespace utilitaires.Tests
 {
-    // Jobs 5, 6 and 7 of the main window, run in the utilitaire as its user runs them.
+    // Restaurer une backup, importer une configuration and réinitialiser, run as their user runs them.
     [Collection("interface")]
     public class RestaurationTests
     {

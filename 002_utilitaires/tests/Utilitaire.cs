@@ -6,7 +6,7 @@ using System.Linq;
 namespace utilitaires.Tests
 {
     // Runs the utilitaire as its own process from a folder of its own, as its user starts it, and acts in its
-    // windows with xdotool: the jobs that end the utilitaire are tested this way.
+    // windows with xdotool: what ends the utilitaire is tested this way.
     internal sealed class Utilitaire : IDisposable
     {
         public readonly string Dossier = Path.Combine(Path.GetTempPath(), "utilitaire-" + Guid.NewGuid().ToString("N"));
