@@ -22,11 +22,11 @@ namespace utilitaires
         {
             Load += new EventHandler(Form4_Load);
             Closing += new System.ComponentModel.CancelEventHandler(Form4_Closing);
-            dl = 1;
+            Fermer = 1;
             InitializeComponent();
         }
 
-        private object dl;
+        private object Fermer;
 
         private void Form4_Load(object sender, EventArgs e)
         {
@@ -59,7 +59,7 @@ namespace utilitaires
         private void BackgroundWorker1_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
             // Cleared before the message so the window may close from here on.
-            dl = 0;
+            Fermer = 0;
             if (e.Error != null)
                 Interaction.MsgBox("Impossible de restaurer la backup", MsgBoxStyle.Exclamation);
             else
@@ -90,7 +90,7 @@ namespace utilitaires
 
         private void Form4_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            if (Operators.ConditionalCompareObjectEqual(dl, 1, false))
+            if (Operators.ConditionalCompareObjectEqual(Fermer, 1, false))
             {
                 e.Cancel = true;
                 Interaction.MsgBox("Restauration en cours, merci de patienter", MsgBoxStyle.Exclamation);

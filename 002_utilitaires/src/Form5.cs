@@ -13,19 +13,19 @@ namespace utilitaires
     {
 
         /// <summary>
-        /// dl stays 0 while a backup is being chosen, so the window can close; it is 1 only from
+        /// Fermer stays 0 while a backup is being chosen, so the window can close; it is 1 only from
         /// the start of a restore to its completion.
         /// </summary>
         public Form5()
         {
             Load += new EventHandler(Form5_Load);
             Closing += new System.ComponentModel.CancelEventHandler(Form5_Closing);
-            dl = 0;
+            Fermer = 0;
             InitializeComponent();
         }
 
         private IContainer components;
-        private int dl;
+        private int Fermer;
 
         private void Form5_Load(object sender, EventArgs e)
         {
@@ -82,7 +82,7 @@ namespace utilitaires
                     }
 
                     // Set before the worker starts so closing is refused for the whole extraction.
-                    dl = 1;
+                    Fermer = 1;
                     BackgroundWorker1.RunWorkerAsync(ComboBox1.SelectedItem);
                 }
                 else
@@ -100,7 +100,7 @@ namespace utilitaires
         private void BackgroundWorker1_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
             // Cleared first so the form can close after the messages.
-            dl = 0;
+            Fermer = 0;
             if (e.Error != null)
             {
                 Interaction.MsgBox("Impossible de restaurer la backup", MsgBoxStyle.Exclamation);
@@ -132,7 +132,7 @@ namespace utilitaires
 
         private void Form5_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            if (dl == 1)
+            if (Fermer == 1)
             {
                 e.Cancel = true;
                 Interaction.MsgBox("Une restauration en cours, merci de patienter", MsgBoxStyle.Exclamation);

@@ -9,7 +9,7 @@ namespace utilitaires {
         public Form6() {
             Load += new EventHandler(Form6_Load);
             Closing += Form6_Closing;
-            dl = 1;
+            Fermer = 1;
             InitializeComponent();
         }
 

@@ -12,7 +12,7 @@ namespace utilitaires {
         /// Holds 1 from construction until the restore completes, then 0; Form6_Closing refuses to
         /// close while it equals 1.
         /// </summary>
-        private object dl;
+        private object Fermer;
         
         private void Form6_Load(object sender, EventArgs e) {
             BackColor = My.MyProject.Forms.Form1.BackColor;
@@ -27,7 +27,7 @@ namespace utilitaires {
 
         private void BackgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) {
             var tabmisajour = System.IO.File.ReadAllLines(misajours + "appli.txt");
-            dl = 0;
+            Fermer = 0;
             // On failure the archive and utilitaire.txt are kept, so that the next start tries again.
             if (e.Error is not null) {
                 Interaction.MsgBox("Impossible de restaurer la version précédente", MsgBoxStyle.Exclamation);
@@ -62,7 +62,7 @@ namespace utilitaires {
         }
 
         private void Form6_Closing(object sender, CancelEventArgs e) {
-            if (Operators.ConditionalCompareObjectEqual(dl, 1, false)) {
+            if (Operators.ConditionalCompareObjectEqual(Fermer, 1, false)) {
                 e.Cancel = true;
                 Interaction.MsgBox("Restauration en cours, merci de patienter", MsgBoxStyle.Exclamation);
             } else {
