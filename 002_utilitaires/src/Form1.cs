@@ -17,12 +17,9 @@ namespace utilitaires
 {
     public partial class Form1
     {
-        private string dl;
-
         public Form1()
         {
             Load += Form1_Load;
-            dl = "";
             InitializeComponent();
         }
 
