@@ -67,8 +67,8 @@ namespace utilitaires
             // Overwrites the file with two lines of 0, so that a failed restore is not tried again at the
             // next start; its backup stays in Module1.mesbackup.
             StreamWriter sw0 = new StreamWriter(Module1.utilitairestemp);
-            sw0.WriteLine(0.ToString());
-            sw0.WriteLine(0.ToString());
+            sw0.WriteLine(0);
+            sw0.WriteLine(0);
             sw0.Close();
             if (e.Error != null)
                 return;
